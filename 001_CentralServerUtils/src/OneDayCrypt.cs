@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections.Generic;
+using log4net;
 
 namespace CentralServer.Utils
 {

@@ -8,12 +8,12 @@ using Microsoft.Win32.SafeHandles;
 
 namespace CentralServer.Utils.Hashing
 {
-    public enum HashType
+    public enum HashType : int
     {
-        MD5,
-        SHA1,
-        SHA256,
-        SHA384,
-        SHA512
+        MD5 = 0,
+        SHA1 = 1,
+        SHA256 = 2,
+        SHA384 = 3,
+        SHA512 = 4
     }
 }
