@@ -57,6 +57,33 @@ namespace CentralServer.Interop
         }
 
         /// <summary>
+        /// Forwards the filing data; the user password is masked in the log, but the tax data and
+        /// additional security values are logged in full.
+        /// </summary>
+        public static string PRCProcessEFile(string licenseKey,
+                                                                        string taxData,
+                                                                        string additionalData,
+                                                                        string formType, 
+                                                                        bool queueNeeded,
+                                                                        bool printed,
+                                                                        string userId,
+                                                                        string userPassword,
+                                                                        string productCode,
+                                                                        string filingPeriod,
+                                                                        string additionalSecurity)
+        {
+            Logger.Log(
+               string.Format(
+                   "PRCProcessEFile => licenseKey: {0}, taxData: {1}, additionalData: {2}, formType: {3}, queueNeeded: {4}, printed: {5}, userId: {6}, userPassword: {7}, productCode: {8}, filingPeriod: {9}, additionalSecurity: {10}",
+                   licenseKey, taxData, additionalData, formType, queueNeeded, printed, userId, "***", productCode, filingPeriod, additionalSecurity));
+
+            string m = eFilingCore.PRCProcessEFile(licenseKey, taxData, additionalData, formType, queueNeeded, printed, userId, userPassword, productCode, filingPeriod, additionalSecurity);
+
+            Logger.Log(string.Format("PRCProcessEFile <= {0}", m));
+            return m;
+        }
+
+        /// <summary>
         /// Forwarded without logging, as is GetPendingEFileIds below. licenseKey and id reach
         /// eFilingCore.DequeueEFile exactly as given.
         /// </summary>
@@ -108,6 +135,15 @@ namespace CentralServer.Interop
             var result = eFilingCore.My1040PRAccess(accountNumber, licenseKey, ssn, language, productCode, formData);
             Logger.Log(string.Format("My1040PRAccess <= {0}", result));
             return result;
+        }
+
+        public static string My1040PRAccess(string accountNumber, string licenseKey, string ssn, string language)
+        {
+            // The SSN is passed to the core but left out of the log line.
+            Logger.Log(string.Format("My1040PRAccess => accountNumber: {0}, licenseKey: {1}, language: {2}", accountNumber, licenseKey, language));
+            var r = eFilingCore.My1040PRAccess(accountNumber, licenseKey, ssn, language);
+            Logger.Log(string.Format("My1040PRAccess <= {0}", r));
+            return r;
         }
     }
 }
