@@ -434,11 +434,11 @@ namespace CentralServer.Utils
         internal static extern bool DeviceIoControl(
             SafeFileHandle hVol, 
             int controlCode,
-            ATA_PASS_THROUGH_EX_WITH_BUFFERS inBuffer, 
+            ref ATA_PASS_THROUGH_EX_WITH_BUFFERS inBuffer, 
             int inBufferSize,
-            ATA_PASS_THROUGH_EX_WITH_BUFFERS outBuffer, 
+            ref ATA_PASS_THROUGH_EX_WITH_BUFFERS outBuffer, 
             int outBufferSize,
-            int bytesReturned, 
+            out int bytesReturned, 
             IntPtr overlapped);
         /// <summary>
         /// With no CharSet, this binds to the ANSI entry point. Each StringBuilder needs a capacity
@@ -446,7 +446,7 @@ namespace CentralServer.Utils
         /// number, the maximum component length and the file system flags.
         /// </summary>
         [DllImport("kernel32.dll")]
-        internal static extern long GetVolumeInformation(
+        internal static extern bool GetVolumeInformation(
             string PathName,
             StringBuilder VolumeNameBuffer,
             UInt32 VolumeNameSize,

@@ -44,9 +44,9 @@ namespace CentralServer.Interop
 
         public static bool ValidateRegex(string regex, string value)
         {
-            // Wraps the pattern in ^ and $ so that it is tied to the start and end of the value,
-            // for example "\d{5}" becomes "^\d{5}$".
-            return Logic.Utils.ValidateRegex(String.Format(@"^{0}$", regex), value);
+            // Wraps the pattern in ^(?: and )$ so that it is tied, with every alternative, to the
+            // start and end of the value, for example "\d{5}" becomes "^(?:\d{5})$".
+            return Logic.Utils.ValidateRegex(String.Format(@"^(?:{0})$", regex), value);
         }
 
         public static bool IsPRCloudOnline()

@@ -3,9 +3,9 @@
  * order, and returns eFilingCore's string result unchanged. The registration, dequeue and
  * pending-id calls pass straight through. The confirmation-number, submission, status, credential
  * and account-access calls write one log line with their inputs before the call and one with the
- * result after it. In those input lines the vendor and user passwords appear as "****", while the
- * real values still go to eFilingCore. The class has no fields, so calls share no state here and
- * need no set order.
+ * result after it. In those lines the passwords, licence keys, certificates, credentials, taxpayer
+ * identity and tax data appear as "****", while the real values still go to eFilingCore. The class
+ * has no fields, so calls share no state here and need no set order.
  */
 using CentralServer.Interop.Logic;
 
@@ -37,9 +37,10 @@ namespace CentralServer.Interop
 
         public static string RecoverConfirmationNumber(string phttpURL, string pSoftwareVendorId, string pSoftwareVendorPassword, string pSoftwareCertificate, string pSSN, string pTaxPayerName, int taxyear, int Refund, int BalanceTaxDue, int SoftwareId, string formType)
         {
-            // The vendor password is logged as "****", but the real value is still passed on.
-            // Refund, balance due, tax year and software id are logged as plain integers.
-            Logger.Log(string.Format("RecorverConfirmationNumber => httpURL: {0}, SoftwareVendorId: {1}, SoftwareVendorPassword: {2}, SoftwareCertificate: {3}, SSN: {4}, TaxPayerName: {5}, taxyear: {6}, Refund: {7}, BalanceTaxDue: {8}, SoftwareId: {9}, formType: {10}", phttpURL, pSoftwareVendorId, "****", pSoftwareCertificate, pSSN, pTaxPayerName, taxyear, Refund, BalanceTaxDue, SoftwareId, formType));
+            // The vendor password, certificate, SSN and taxpayer name are logged as "****", but the
+            // real values are still passed on. Refund, balance due, tax year and software id are
+            // logged as plain integers.
+            Logger.Log(string.Format("RecorverConfirmationNumber => httpURL: {0}, SoftwareVendorId: {1}, SoftwareVendorPassword: {2}, SoftwareCertificate: {3}, SSN: {4}, TaxPayerName: {5}, taxyear: {6}, Refund: {7}, BalanceTaxDue: {8}, SoftwareId: {9}, formType: {10}", phttpURL, pSoftwareVendorId, "****", "****", "****", "****", taxyear, Refund, BalanceTaxDue, SoftwareId, formType));
             var response = eFilingCore.RecoverConfirmationNumber(phttpURL, pSoftwareVendorId, pSoftwareVendorPassword, pSoftwareCertificate, pSSN, pTaxPayerName, taxyear, Refund, BalanceTaxDue, SoftwareId, formType);
             Logger.Log(string.Format("RecorverConfirmationNumber reponser => {0}", response));
             return response;
@@ -47,18 +48,18 @@ namespace CentralServer.Interop
 
         public static string PRCProcessEFile(string licenseKey, string taxData, string additionalData, string formType, bool queueNeeded, bool printed, string userId, string userPassword, string productCode, string filingPeriod, string additionalSecurity, string userCode)
         {
-            // The full taxData and additionalData strings go into this log line, and only
-            // userPassword is masked as "****".
+            // licenseKey, taxData, additionalData, userPassword and additionalSecurity are masked
+            // as "****".
             Logger.Log(string.Format("PRCProcessEFile => licenseKey: {0}, taxData: {1}, additionalData: {2}, formType: {3}, queueNeeded: {4}, printed: {5}, userId: {6}, userPassword: {7}, productCode: {8}, filingPeriod: {9}, additionalSecurity: {10}, userCode: {11}",
-                licenseKey, taxData, additionalData, formType, queueNeeded, printed, userId, "****", productCode, filingPeriod, additionalSecurity, userCode));
+                "****", "****", "****", formType, queueNeeded, printed, userId, "****", productCode, filingPeriod, "****", userCode));
             var result = eFilingCore.PRCProcessEFile(licenseKey, taxData, additionalData, formType, queueNeeded, printed, userId, userPassword, productCode, filingPeriod, additionalSecurity, userCode);
             Logger.Log(string.Format("PRCProcessEFile <= {0}", result));
             return result;
         }
 
         /// <summary>
-        /// Forwards the filing data; the user password is masked in the log, but the tax data and
-        /// additional security values are logged in full.
+        /// Forwards the filing data; the licence key, tax data, user password and additional
+        /// security values are masked in the log.
         /// </summary>
         public static string PRCProcessEFile(string licenseKey,
                                                                         string taxData,
@@ -75,7 +76,7 @@ namespace CentralServer.Interop
             Logger.Log(
                string.Format(
                    "PRCProcessEFile => licenseKey: {0}, taxData: {1}, additionalData: {2}, formType: {3}, queueNeeded: {4}, printed: {5}, userId: {6}, userPassword: {7}, productCode: {8}, filingPeriod: {9}, additionalSecurity: {10}",
-                   licenseKey, taxData, additionalData, formType, queueNeeded, printed, userId, "***", productCode, filingPeriod, additionalSecurity));
+                   "****", "****", "****", formType, queueNeeded, printed, userId, "***", productCode, filingPeriod, "****"));
 
             string m = eFilingCore.PRCProcessEFile(licenseKey, taxData, additionalData, formType, queueNeeded, printed, userId, userPassword, productCode, filingPeriod, additionalSecurity);
 
@@ -99,7 +100,7 @@ namespace CentralServer.Interop
 
         public static string GetEFileStatus(string licenseKey, string eid, string form, string filingPeriod)
         {
-            Logger.Log(string.Format("GetEFileStatus => licenseKey: {0}, eid: {1}, form: {2}, filingPeriod: {3}", licenseKey, eid, form, filingPeriod));
+            Logger.Log(string.Format("GetEFileStatus => licenseKey: {0}, eid: {1}, form: {2}, filingPeriod: {3}", "****", eid, form, filingPeriod));
             // The core method called is eFilingCore.GetEEileStatus, so searching for the public
             // name will not find this call.
             var result = eFilingCore.GetEEileStatus(licenseKey, eid, form, filingPeriod);
@@ -111,7 +112,7 @@ namespace CentralServer.Interop
         {
             // maxIdString is logged under the label maxId and stays a string. It is not parsed
             // before it reaches eFilingCore.GetEEileStatuses.
-            Logger.Log(string.Format("GetEFileStatuses => licenseKey: {0}, product: {1}, form: {2}, maxId: {3}", licenseKey, product, form, maxIdString));
+            Logger.Log(string.Format("GetEFileStatuses => licenseKey: {0}, product: {1}, form: {2}, maxId: {3}", "****", product, form, maxIdString));
             var result = eFilingCore.GetEEileStatuses(licenseKey, product, form, maxIdString);
             Logger.Log(string.Format("GetEFileStatuses <= {0}", result));
             return result;
@@ -119,19 +120,19 @@ namespace CentralServer.Interop
 
         public static string PRCloudGetCredentials(bool isSpecialist, string licenseKey, string formType, string productCode)
         {
-            Logger.Log(string.Format("PRCloudGetCredentials => isSpecialist: {0}, licenseKey: {1}, formType: {2}, productCode: {3}", isSpecialist, licenseKey, formType, productCode));
+            Logger.Log(string.Format("PRCloudGetCredentials => isSpecialist: {0}, licenseKey: {1}, formType: {2}, productCode: {3}", isSpecialist, "****", formType, productCode));
             // The public name PRCloudGetCredentials maps to eFilingCore.GetCertificate, and both
-            // log lines use the public name.
+            // log lines use the public name. The credential itself is not logged.
             var result = eFilingCore.GetCertificate(isSpecialist, licenseKey, formType, productCode);
-            Logger.Log(string.Format("PRCloudGetCredentials <= {0}", result));
+            Logger.Log(string.Format("PRCloudGetCredentials <= {0}", "****"));
             return result;
         }
 
         public static string My1040PRAccess(string accountNumber, string licenseKey, string ssn, string language, string productCode, string formData)
         {
-            // The ssn argument is left out of this log line but is still forwarded, while formData
-            // is logged in full.
-            Logger.Log(string.Format("My1040PRAccess => accountNumber: {0}, licenseKey: {1}, language: {2}, productCode {3}, formData {4}", accountNumber, licenseKey, language, productCode, formData));
+            // The ssn argument is left out of this log line but is still forwarded, and the licence
+            // key and formData are logged as "****".
+            Logger.Log(string.Format("My1040PRAccess => accountNumber: {0}, licenseKey: {1}, language: {2}, productCode {3}, formData {4}", accountNumber, "****", language, productCode, "****"));
             var result = eFilingCore.My1040PRAccess(accountNumber, licenseKey, ssn, language, productCode, formData);
             Logger.Log(string.Format("My1040PRAccess <= {0}", result));
             return result;
@@ -139,8 +140,8 @@ namespace CentralServer.Interop
 
         public static string My1040PRAccess(string accountNumber, string licenseKey, string ssn, string language)
         {
-            // The SSN is passed to the core but left out of the log line.
-            Logger.Log(string.Format("My1040PRAccess => accountNumber: {0}, licenseKey: {1}, language: {2}", accountNumber, licenseKey, language));
+            // The SSN is passed to the core but left out of the log line, and the licence key is masked.
+            Logger.Log(string.Format("My1040PRAccess => accountNumber: {0}, licenseKey: {1}, language: {2}", accountNumber, "****", language));
             var r = eFilingCore.My1040PRAccess(accountNumber, licenseKey, ssn, language);
             Logger.Log(string.Format("My1040PRAccess <= {0}", r));
             return r;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using CentralServer.Interop;
 using CentralServer.Utils;
 using Xunit;
@@ -35,6 +37,11 @@ namespace CentralServer.Tests
             Assert.Equal("OK", RegisterWithPin("ana.pin"));
         }
 
+        private static string ReadLog()
+        {
+            return File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "CentralServer.Interop.log"));
+        }
+
         private static string Process(string licenseKey, string ssn, bool queueNeeded)
         {
             return CentralServereFiling.PRCProcessEFile(licenseKey, "<Return><SSN>" + ssn + "</SSN></Return>", "", "482", queueNeeded, false, "user", "pw", "PR1040", "2026", "", "U1");
@@ -51,6 +58,8 @@ namespace CentralServer.Tests
             Assert.NotEqual(id, unqueued);
             Assert.Equal(id, CentralServereFiling.GetPendingEFileIds("KEY-Q"));
             Assert.Equal("", CentralServereFiling.GetPendingEFileIds("KEY-OTHER"));
+            Assert.DoesNotContain("<SSN>", ReadLog());
+            Assert.DoesNotContain("KEY-Q", ReadLog());
         }
 
         [Fact]
@@ -85,6 +94,8 @@ namespace CentralServer.Tests
             string url = _server.Url + "efiling/";
             Assert.Equal(confirmation, CentralServereFiling.RecoverConfirmationNumber(url, "V1", "vpw", "CERT", "666666666", "Ana Ramos", 2026, 25, 0, 1, "482"));
             Assert.Equal("NOT_FOUND", CentralServereFiling.RecoverConfirmationNumber(url, "V1", "vpw", "CERT", "666666666", "Ana Ramos", 2025, 25, 0, 1, "482"));
+            Assert.DoesNotContain("666666666", ReadLog());
+            Assert.DoesNotContain("Ana Ramos", ReadLog());
         }
 
         [Fact]
@@ -96,6 +107,7 @@ namespace CentralServer.Tests
             Assert.Equal("https://my1040pr.example.com/access/000042", CentralServereFiling.My1040PRAccess("000042", "KEY", "123456789", "es"));
             Assert.Equal("https://my1040pr.example.com/access/000042", CentralServereFiling.My1040PRAccess("000042", "KEY", "123456789", "es", "PR1040", "<Form/>"));
             Assert.Equal("NOT_FOUND", CentralServereFiling.My1040PRAccess("000042", "KEY", "987654321", "es"));
+            Assert.DoesNotContain("ERO-", ReadLog());
         }
     }
 }

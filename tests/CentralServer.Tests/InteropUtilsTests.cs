@@ -60,6 +60,8 @@ namespace CentralServer.Tests
             Assert.True(CentralServerUtils.ValidateRegex(@"\d+", "12"));
             Assert.False(CentralServerUtils.ValidateRegex(@"\d+", "12a"));
             Assert.False(CentralServerUtils.ValidateRegex(@"\d+", "a12"));
+            Assert.True(CentralServerUtils.ValidateRegex(@"\d{5}|\d{9}", "123456789"));
+            Assert.False(CentralServerUtils.ValidateRegex(@"\d{5}|\d{9}", "123456"));
         }
 
         [Fact]
