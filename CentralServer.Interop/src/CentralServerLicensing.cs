@@ -67,7 +67,7 @@ namespace CentralServer.Interop
             Folder folder = new Folder();
             // The date is whatever Folder.GetCreationDate reports for the file at this assembly's
             // location.
-            var allBuildDate = folder.GetCreationDate(Assembly.GetExecutingAssembly().Location);
+            var buildDate = folder.GetCreationDate(Assembly.GetExecutingAssembly().Location);
             // Stays 0 when the key is not valid. Int32.TryParse also sets it to 0 when element 2
             // is not an integer, for example "12a" gives 0.
             Int32 buildNumber = 0;
@@ -82,7 +82,7 @@ namespace CentralServer.Interop
             LicensingCore licensingCore = new LicensingCore();
             // The first argument is fixed at true for this entry point, and the build date and
             // build number gathered above are passed last.
-            var response = licensingCore.GetMode(true, productCode, licenseKey, userCode, lastValidated, unlockCode, accountNumber, appCertificate, language, email, allBuildDate, buildNumber);
+            var response = licensingCore.GetMode(true, productCode, licenseKey, userCode, lastValidated, unlockCode, accountNumber, appCertificate, language, email, buildDate, buildNumber);
             Logger.Log(String.Format("GetMode <= {0}", response));
             return response;
         }

@@ -21,7 +21,7 @@ namespace CentralServer.Interop
 
         public static string DecryptString(string encryptedText)
         {
-            return CentralServer.Utils.Encryption.Crypt.DecryptStringAES(encryptedText, Secret);
+            return Crypt.DecryptStringAES(encryptedText, Secret);
         }
 
         public static bool DownloadFile(int hwnd, string url, string filepath, bool showWindow, string lang)

@@ -78,10 +78,10 @@ namespace CentralServer.Interop
                    "PRCProcessEFile => licenseKey: {0}, taxData: {1}, additionalData: {2}, formType: {3}, queueNeeded: {4}, printed: {5}, userId: {6}, userPassword: {7}, productCode: {8}, filingPeriod: {9}, additionalSecurity: {10}",
                    "****", "****", "****", formType, queueNeeded, printed, userId, "***", productCode, filingPeriod, "****"));
 
-            string m = eFilingCore.PRCProcessEFile(licenseKey, taxData, additionalData, formType, queueNeeded, printed, userId, userPassword, productCode, filingPeriod, additionalSecurity);
+            string result = eFilingCore.PRCProcessEFile(licenseKey, taxData, additionalData, formType, queueNeeded, printed, userId, userPassword, productCode, filingPeriod, additionalSecurity);
 
-            Logger.Log(string.Format("PRCProcessEFile <= {0}", m));
-            return m;
+            Logger.Log(string.Format("PRCProcessEFile <= {0}", result));
+            return result;
         }
 
         /// <summary>
@@ -101,9 +101,7 @@ namespace CentralServer.Interop
         public static string GetEFileStatus(string licenseKey, string eid, string form, string filingPeriod)
         {
             Logger.Log(string.Format("GetEFileStatus => licenseKey: {0}, eid: {1}, form: {2}, filingPeriod: {3}", "****", eid, form, filingPeriod));
-            // The core method called is eFilingCore.GetEEileStatus, so searching for the public
-            // name will not find this call.
-            var result = eFilingCore.GetEEileStatus(licenseKey, eid, form, filingPeriod);
+            var result = eFilingCore.GetEFileStatus(licenseKey, eid, form, filingPeriod);
             Logger.Log(string.Format("GetEFileStatus <= {0}", result));
             return result;
         }
@@ -111,9 +109,9 @@ namespace CentralServer.Interop
         public static string GetEFileStatuses(string licenseKey, string product, string form, string maxIdString)
         {
             // maxIdString is logged under the label maxId and stays a string. It is not parsed
-            // before it reaches eFilingCore.GetEEileStatuses.
+            // before it reaches eFilingCore.GetEFileStatuses.
             Logger.Log(string.Format("GetEFileStatuses => licenseKey: {0}, product: {1}, form: {2}, maxId: {3}", "****", product, form, maxIdString));
-            var result = eFilingCore.GetEEileStatuses(licenseKey, product, form, maxIdString);
+            var result = eFilingCore.GetEFileStatuses(licenseKey, product, form, maxIdString);
             Logger.Log(string.Format("GetEFileStatuses <= {0}", result));
             return result;
         }
@@ -142,9 +140,9 @@ namespace CentralServer.Interop
         {
             // The SSN is passed to the core but left out of the log line, and the licence key is masked.
             Logger.Log(string.Format("My1040PRAccess => accountNumber: {0}, licenseKey: {1}, language: {2}", accountNumber, "****", language));
-            var r = eFilingCore.My1040PRAccess(accountNumber, licenseKey, ssn, language);
-            Logger.Log(string.Format("My1040PRAccess <= {0}", r));
-            return r;
+            var result = eFilingCore.My1040PRAccess(accountNumber, licenseKey, ssn, language);
+            Logger.Log(string.Format("My1040PRAccess <= {0}", result));
+            return result;
         }
     }
 }

@@ -41,12 +41,12 @@ namespace CentralServer.Interop.Logic
             return CentralServerConnection.Post("pendingefileids", new { licenseKey });
         }
 
-        public static string GetEEileStatus(string licenseKey, string eid, string form, string filingPeriod)
+        public static string GetEFileStatus(string licenseKey, string eid, string form, string filingPeriod)
         {
             return CentralServerConnection.Post("efilestatus", new { licenseKey, eid, form, filingPeriod });
         }
 
-        public static string GetEEileStatuses(string licenseKey, string product, string form, string maxIdString)
+        public static string GetEFileStatuses(string licenseKey, string product, string form, string maxIdString)
         {
             return CentralServerConnection.Post("efilestatuses", new { licenseKey, product, form, maxIdString });
         }
