@@ -4,8 +4,6 @@
  * characters are removed.
  */
 using System;
-using System.Collections.Generic;
-using log4net;
 
 namespace CentralServer.Utils
 {
@@ -26,16 +24,16 @@ namespace CentralServer.Utils
             {
                 return string.Empty;
             }
-            string cs_result = plainText.Substring(0, 5) + plainText.Substring(plainText.Length - 6, 6);
+            string result = plainText.Substring(0, 5) + plainText.Substring(plainText.Length - 6, 6);
             for (int i = 0; i < 4; i++)
             {
                 // Each key digit is inserted that many places from the end. For key "0305", eleven
                 // characters become fifteen: '0' is appended, '3' goes in at 9, '0' is appended,
                 // then '5' goes in at 9. Decrypt removes them in reverse, giving back only the
                 // 11-character excerpt.
-                cs_result = cs_result.Insert(cs_result.Length - Convert.ToInt32(_day.Substring(i, 1)) , _day[i].ToString());
+                result = result.Insert(result.Length - Convert.ToInt32(_day.Substring(i, 1)) , _day[i].ToString());
             }
-            return cs_result; 
+            return result;
         }
 
         public string Decrypt(string encrypted)
@@ -44,12 +42,12 @@ namespace CentralServer.Utils
             {
                 return string.Empty;
             }
-            string tempToReturn = encrypted;
+            string result = encrypted;
             for (int i = 3; i >= 0; i--)
             {
-                tempToReturn = tempToReturn.Remove(tempToReturn.Length - Convert.ToInt32(_day.Substring(i, 1)) - 1, 1);
+                result = result.Remove(result.Length - Convert.ToInt32(_day.Substring(i, 1)) - 1, 1);
             }
-            return tempToReturn;
+            return result;
         }
     }
 }

@@ -1,10 +1,6 @@
 /*
  * Lists the hash algorithm names callers can choose from; the enum itself computes nothing.
  */
-using System.Security.Cryptography;
-using System.Xml.XPath;
-using Microsoft.Win32.SafeHandles;
-
 
 namespace CentralServer.Utils.Hashing
 {
