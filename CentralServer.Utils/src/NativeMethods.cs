@@ -43,11 +43,11 @@ namespace CentralServer.Utils
             /// <summary>
             /// Each member is a consecutive device-type number, not a single bit, so members are
             /// used one at a time; OR-ing them mixes codes, e.g. Beep | CDRom gives 3, the same
-            /// value as CDRomFileSytem.
+            /// value as CDRomFileSystem.
             /// </summary>
             Beep = 0x00000001,
             CDRom = 0x00000002,
-            CDRomFileSytem = 0x00000003,
+            CDRomFileSystem = 0x00000003,
             Controller = 0x00000004,
             Datalink = 0x00000005,
             Dfs = 0x00000006,

@@ -56,10 +56,10 @@ namespace CentralServer.Utils
                     // The pattern needs two braces, one or more word characters and two braces, so
                     // a placeholder with spaces such as {{ Name }} is left unchanged.
                     Regex rg = new Regex("{{\\w+}}");
-                    MatchCollection matchs = rg.Matches(itemReturn);
-                    if (matchs.Count > 0)
+                    MatchCollection matches = rg.Matches(itemReturn);
+                    if (matches.Count > 0)
                     {
-                        foreach (Match matchItem in matchs)
+                        foreach (Match matchItem in matches)
                         {
                             string propName = matchItem.Value.Replace("{{", "").Replace("}}", "");
                             // Names are compared case-sensitively, and a placeholder with no

@@ -84,8 +84,7 @@ namespace CentralServer.Utils
         private static XPathNodeIterator GetIterator(string xmlData, string xpathQuery)
         {
             XPathNavigator navigator = GetNavigator(xmlData);
-            XPathNodeIterator xpr = navigator.Select(xpathQuery);
-            return xpr;
+            return navigator.Select(xpathQuery);
         }
         /// <summary>
         /// Carrega o documento passado como parametro na variavel xmlData
@@ -99,8 +98,7 @@ namespace CentralServer.Utils
             // fetched while loading.
             doc.XmlResolver = null;
             doc.LoadXml(xmlData);
-            XPathNavigator nav = doc.CreateNavigator();
-            return nav;
+            return doc.CreateNavigator();
         }
         /// <summary>
         /// Retorna a quantidade de elementos encontrados pelo XPath especificado
