@@ -36,7 +36,7 @@ namespace CentralServer.Interop
 
         public static string PRCUninstall(string accountNumber, string productCode, string email, string appCertificate, string language)
         {
-            Logger.Log(String.Format("PRCIninstall => accountNumber: {0}  productCode: {1}  email: {2}  appCertificate: {3}  language: {4}", accountNumber, productCode, email, appCertificate, language));
+            Logger.Log(String.Format("PRCUninstall => accountNumber: {0}  productCode: {1}  email: {2}  appCertificate: {3}  language: {4}", accountNumber, productCode, email, appCertificate, language));
             // Same normalisation as PRCInstall, with the same exceptions on empty, non-numeric or
             // out-of-range input.
             accountNumber = Convert.ToInt32(accountNumber).LeadingZeros(6);
@@ -60,7 +60,7 @@ namespace CentralServer.Interop
             Logger.Log(String.Format("GetMode => productCode: {0}  licenseKey: {1}  userCode: {2}  lastValidated: {3}  unlockCode: {4}  accountNumber: {5}  appCertificate: {6}  language: {7}  email: {8}", productCode, licenseKey, userCode, lastValidated, unlockCode, accountNumber, appCertificate, language, email));
             // Unlike install and uninstall, a null or empty account number reaches LicensingCore
             // unchanged here instead of throwing during parsing.
-            if (! string.IsNullOrEmpty(accountNumber) ) //Do nothing when AccounrNUmber is empty
+            if (! string.IsNullOrEmpty(accountNumber) ) //Do nothing when accountNumber is empty
             {
                 accountNumber = Convert.ToInt32(accountNumber).LeadingZeros(6);
             }

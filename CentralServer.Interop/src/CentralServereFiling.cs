@@ -40,9 +40,9 @@ namespace CentralServer.Interop
             // The vendor password, certificate, SSN and taxpayer name are logged as "****", but the
             // real values are still passed on. Refund, balance due, tax year and software id are
             // logged as plain integers.
-            Logger.Log(string.Format("RecorverConfirmationNumber => httpURL: {0}, SoftwareVendorId: {1}, SoftwareVendorPassword: {2}, SoftwareCertificate: {3}, SSN: {4}, TaxPayerName: {5}, taxyear: {6}, Refund: {7}, BalanceTaxDue: {8}, SoftwareId: {9}, formType: {10}", phttpURL, pSoftwareVendorId, "****", "****", "****", "****", taxyear, Refund, BalanceTaxDue, SoftwareId, formType));
+            Logger.Log(string.Format("RecoverConfirmationNumber => httpURL: {0}, SoftwareVendorId: {1}, SoftwareVendorPassword: {2}, SoftwareCertificate: {3}, SSN: {4}, TaxPayerName: {5}, taxyear: {6}, Refund: {7}, BalanceTaxDue: {8}, SoftwareId: {9}, formType: {10}", phttpURL, pSoftwareVendorId, "****", "****", "****", "****", taxyear, Refund, BalanceTaxDue, SoftwareId, formType));
             var response = eFilingCore.RecoverConfirmationNumber(phttpURL, pSoftwareVendorId, pSoftwareVendorPassword, pSoftwareCertificate, pSSN, pTaxPayerName, taxyear, Refund, BalanceTaxDue, SoftwareId, formType);
-            Logger.Log(string.Format("RecorverConfirmationNumber reponser => {0}", response));
+            Logger.Log(string.Format("RecoverConfirmationNumber <= {0}", response));
             return response;
         }
 
